@@ -9,4 +9,81 @@ public class Form1Tests
         window.Press("SendMsg");
         Assert.Contains("请先连接！", window.WaitFor("请先连接！"));
     }
+
+    [Fact]
+    public void ConnectBringsTheTokenAndReportsABadUrl()
+    {
+        using var hub = new HubStandIn();
+        using var window = new Window(hub.Url);
+        window.Type("TokenTxt", "secret-token");
+        window.Connect();
+        Assert.Contains("token: secret-token", Window.Wait(() => hub.Output, "token: secret-token"));
+
+        using var empty = new Window("");
+        empty.Press("button1");
+        Assert.Contains("连接失败：", empty.WaitFor("连接失败："));
+    }
+
+    [Fact]
+    public void InvokeIsShownAndEveryClientReceivesTheMessage()
+    {
+        using var hub = new HubStandIn();
+        using var alice = new Window(hub.Url);
+        using var other = new Window(hub.Url);
+        alice.Connect();
+        other.Connect();
+        alice.Type("MethodTxt", "SendMessage");
+        alice.Type("ParamsTxt", "[\"alice\",\"hello\"]");
+        alice.Press("SendMsg");
+        Assert.Contains("Invoke: SendMessage [\"alice\",\"hello\"]\n接收消息：hello\n", alice.WaitFor("接收消息：hello"));
+        Assert.Contains("接收消息：hello", other.WaitFor("接收消息：hello"));
+    }
+
+    [Fact]
+    public void InvokeReportsAnUnknownMethodAndParametersThatAreNoArray()
+    {
+        using var hub = new HubStandIn();
+        using var window = new Window(hub.Url);
+        window.Connect();
+        window.Type("MethodTxt", "NoSuchMethod");
+        window.Type("ParamsTxt", "[]");
+        window.Press("SendMsg");
+        Assert.Contains("Invoke: NoSuchMethod []\n发送失败", window.WaitFor("发送失败"));
+
+        window.Type("Historylab", "");
+        window.Type("MethodTxt", "SendMessage");
+        window.Type("ParamsTxt", "{\"user\":\"alice\"}");
+        window.Press("SendMsg");
+        var history = window.WaitFor("发送失败");
+        Assert.Contains("发送失败", history);
+        Assert.DoesNotContain("Invoke:", history);
+    }
+
+    [Fact]
+    public void ReconnectsWhenTheHubComesBack()
+    {
+        using var hub = new HubStandIn();
+        using var window = new Window(hub.Url);
+        window.Connect();
+        hub.Stop();
+        Assert.Contains("重连中...", window.WaitFor("重连中..."));
+        hub.Start();
+        Assert.Contains("重连成功！", window.WaitFor("重连成功！"));
+        window.Type("MethodTxt", "SendMessage");
+        window.Type("ParamsTxt", "[\"alice\",\"back\"]");
+        window.Press("SendMsg");
+        Assert.Contains("接收消息：back", window.WaitFor("接收消息：back"));
+    }
+
+    [Fact]
+    public void DisconnectEndsTheConnection()
+    {
+        using var hub = new HubStandIn();
+        using var window = new Window(hub.Url);
+        window.Connect();
+        window.Press("button2");
+        Assert.Contains("断开连接！", window.WaitFor("断开连接！"));
+        window.Press("SendMsg");
+        Assert.Contains("请先连接！", window.WaitFor("请先连接！"));
+    }
 }

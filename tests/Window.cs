@@ -1,3 +1,8 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace SignalRTest.Tests;
@@ -43,4 +48,57 @@ sealed class Window : IDisposable
     }
 
     public void Dispose() => form.Dispose();
+}
+
+// Runs the hub stand-in of stubs/ChatHub on a free port of this machine and keeps what it prints.
+sealed class HubStandIn : IDisposable
+{
+    static readonly string Dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+        "../../../../stubs/ChatHub/bin/Debug/net10.0/ChatHub.dll"));
+
+    readonly int port;
+    readonly StringBuilder output = new();
+    Process? process;
+
+    public HubStandIn()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        Start();
+    }
+
+    public string Url => $"http://localhost:{port}/chat";
+
+    public string Output { get { lock (output) return output.ToString(); } }
+
+    public void Start()
+    {
+        var started = new ManualResetEventSlim();
+        process = new Process
+        {
+            StartInfo = new ProcessStartInfo("dotnet", $"\"{Dll}\" --urls http://localhost:{port}")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            },
+        };
+        process.OutputDataReceived += (_, e) =>
+        {
+            lock (output) output.AppendLine(e.Data);
+            if (e.Data?.Contains("Application started") == true) started.Set();
+        };
+        process.Start();
+        process.BeginOutputReadLine();
+        if (!started.Wait(TimeSpan.FromSeconds(30))) throw new TimeoutException(Output);
+    }
+
+    public void Stop()
+    {
+        process!.Kill();
+        process.WaitForExit();
+    }
+
+    public void Dispose() => Stop();
 }
