@@ -32,9 +32,7 @@ public class Form1Tests
         using var other = new Window(hub.Url);
         alice.Connect();
         other.Connect();
-        alice.Type("MethodTxt", "SendMessage");
-        alice.Type("ParamsTxt", "[\"alice\",\"hello\"]");
-        alice.Press("SendMsg");
+        alice.Send("SendMessage", "[\"alice\",\"hello\"]");
         Assert.Contains("Invoke: SendMessage [\"alice\",\"hello\"]\n接收消息：hello\n", alice.WaitFor("接收消息：hello"));
         Assert.Contains("接收消息：hello", other.WaitFor("接收消息：hello"));
     }
@@ -45,15 +43,11 @@ public class Form1Tests
         using var hub = new HubStandIn();
         using var window = new Window(hub.Url);
         window.Connect();
-        window.Type("MethodTxt", "NoSuchMethod");
-        window.Type("ParamsTxt", "[]");
-        window.Press("SendMsg");
+        window.Send("NoSuchMethod", "[]");
         Assert.Contains("Invoke: NoSuchMethod []\n发送失败", window.WaitFor("发送失败"));
 
         window.Type("Historylab", "");
-        window.Type("MethodTxt", "SendMessage");
-        window.Type("ParamsTxt", "{\"user\":\"alice\"}");
-        window.Press("SendMsg");
+        window.Send("SendMessage", "{\"user\":\"alice\"}");
         var history = window.WaitFor("发送失败");
         Assert.Contains("发送失败", history);
         Assert.DoesNotContain("Invoke:", history);
@@ -69,9 +63,7 @@ public class Form1Tests
         Assert.Contains("重连中...", window.WaitFor("重连中..."));
         hub.Start();
         Assert.Contains("重连成功！", window.WaitFor("重连成功！"));
-        window.Type("MethodTxt", "SendMessage");
-        window.Type("ParamsTxt", "[\"alice\",\"back\"]");
-        window.Press("SendMsg");
+        window.Send("SendMessage", "[\"alice\",\"back\"]");
         Assert.Contains("接收消息：back", window.WaitFor("接收消息：back"));
     }
 

@@ -27,6 +27,13 @@ sealed class Window : IDisposable
 
     public void Press(string name) => ((Button)form.Controls[name]).PerformClick();
 
+    public void Send(string method, string parameters)
+    {
+        Type("MethodTxt", method);
+        Type("ParamsTxt", parameters);
+        Press("SendMsg");
+    }
+
     public void Connect()
     {
         Press("button1");
