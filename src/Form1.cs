@@ -20,6 +20,8 @@ namespace SignalRTest
         {
             try
             {
+                // Disposing stops the previous connection, so only the new one shows messages.
+                if (_connection != null) await _connection.DisposeAsync();
                 _connection = new HubConnectionBuilder()
                 .WithUrl(txtUrl.Text, options =>
                 {
@@ -90,8 +92,11 @@ namespace SignalRTest
         {
             if (_connection != null)
             {
-                await _connection.StopAsync();
-                await _connection.DisposeAsync();
+                // Cleared first, so a second click finds no connection to stop again.
+                var connection = _connection;
+                _connection = null;
+                await connection.StopAsync();
+                await connection.DisposeAsync();
                 Historylab.SelectionStart = Historylab.TextLength;
                 Historylab.SelectionLength = 0;
                 Historylab.SelectionColor = Color.Blue;

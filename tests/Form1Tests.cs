@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 namespace SignalRTest.Tests;
 
 public class Form1Tests
@@ -35,6 +37,14 @@ public class Form1Tests
         alice.Send("SendMessage", "[\"alice\",\"hello\"]");
         Assert.Contains("Invoke: SendMessage [\"alice\",\"hello\"]\n接收消息：hello\n", alice.WaitFor("接收消息：hello"));
         Assert.Contains("接收消息：hello", other.WaitFor("接收消息：hello"));
+
+        // Connecting again replaces the first connection, so each message is shown once.
+        alice.Type("Historylab", "");
+        alice.Connect();
+        alice.Send("SendMessage", "[\"alice\",\"once\"]");
+        alice.WaitFor("接收消息：once");
+        other.Send("SendMessage", "[\"other\",\"last\"]");
+        Assert.Single(Regex.Matches(alice.WaitFor("接收消息：last"), "接收消息：once"));
     }
 
     [Fact]
